@@ -85,7 +85,7 @@ public static class Game
             case "touch" when GameObject.FindGameObjectWithTag(arg)?.GetComponent<Collider2D>() is { } collider:
                 player.SendMessage("OnTriggerEnter2D", collider);
                 break;
-            case "click" when GameObject.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(arg, Type.EmptyTypes) != null) is { } clicked:
+            case "click" when GameObject.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(arg, Type.EmptyTypes) is { IsGenericMethod: false }) is { } clicked:
                 clicked.GetType().GetMethod(arg, Type.EmptyTypes).Invoke(clicked, null);
                 break;
             case "slider" when float.TryParse(arg, CultureInfo.InvariantCulture, out var value) && GameObject.FindObjectsOfType<Slider>().FirstOrDefault() is { } slider:
