@@ -113,9 +113,10 @@ public static class Game
         var animator = level.player.GetComponent<Animator>();
         var at = level.player.transform;
         var camera = GameObject.FindObjectsOfType<CameraControl>()[0].transform.position;
+        var script = level.player.GetComponent<Player>();
         return $"{text} player {N(at.position.x)} {N(at.position.y)} {(at.localScale.x < 0 ? "left" : "right")}"
             + (animator.GetBool("isRunning") ? " running" : "") + (animator.GetBool("isJumping") ? " jumping" : "")
-            + $" camera {N(camera.x)} {N(camera.y)} {N(camera.z)} {string.Join(" ", GameObject.FindObjectsOfType<TextMeshProUGUI>().Select(t => t.text))}"
+            + $" camera {N(camera.x)} {N(camera.y)} {N(camera.z)} {script.mamaText.text} {script.coinText.text}"
             + $" door {(level.kapi.activeInHierarchy ? "open" : "shut")}{(level.winPanel.activeInHierarchy ? " won" : "")}";
     }
 
