@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 // The engine's world is static: each test loads GIRIS and sets the axis and volume it needs.
-public class Jobs
+public class GameTests
 {
     const string Level = "stop; click startbutton", Win = "touch mama; touch mama; touch Finish";
 
